@@ -21,10 +21,12 @@ namespace KarmandanManagerProject
             catch (SqlException sqlError)
             {
                 MessageBox.Show(sqlError.Message);
+                throw;
             }
             catch (Exception eError)
             {
                 MessageBox.Show(eError.Message);
+                throw;
             }
         }
 

@@ -26,7 +26,16 @@ namespace KarmandanManagerProject
 
         void btnLogin_Click(object sender, EventArgs e)
         {
-            if (new dataAccess().checkUser(txtUsername.Text, new Functions().md5Create(txtPassword.Text)).Rows.Count > 0)
+            dataAccess da;
+            try
+            {
+                da = new dataAccess();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            if (da.checkUser(txtUsername.Text, new Functions().md5Create(txtPassword.Text)).Rows.Count > 0)
             {
                 Hide();
                 new frmUsers().ShowDialog();
